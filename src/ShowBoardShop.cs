@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ShowBoardShop : MonoSingleton<ShowBoardShop> {
+
+    public GameObject board;
+
+    public void ShowBoard()
+    {
+        board.SetActive(true);
+    }
+}
