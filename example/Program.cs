@@ -92,7 +92,7 @@ public static class Scene
             GameObject panel = Panel(field.Name, field.Name == "panelDelete" || field.Name == "panelShop");
             if (!new[] { "panelDelete", "panelShop", "panelSelectItem", "panelExit" }.Contains(field.Name))
             {
-                panel.AddComponent<ScalePanelShop>();
+                parts.Add(panel.AddComponent<ScalePanelShop>());
             }
             field.SetValue(ui, panel);
         }

@@ -17,6 +17,7 @@ public class ScalePanelShop : MonoBehaviour
     {
         state = StateScale.Sbig;
         // Starts from 0.1 so the panel grows from nearly nothing.
+        x = 0.1f;
         transform.localScale = new Vector2(0.1f, 0.1f);
     }
 

@@ -140,11 +140,11 @@ public class FarmTests
         ScalePanelShop scale = ui.panelFruit.GetComponent<ScalePanelShop>();
         scale.ScaleBig();
         Assert.Equal(0.1f, scale.transform.localScale.x);
-        Frames(11);
+        Frames(9);
         Assert.Equal(ScalePanelShop.StateScale.Sbig, scale.state);
         Frames(3);
         Assert.Equal(ScalePanelShop.StateScale.None, scale.state);
-        Assert.Equal(0.96f, scale.transform.localScale.x, 3);
+        Assert.Equal(0.98f, scale.transform.localScale.x, 3);
 
         scale.ScaleSmall();
         Frames(10);
