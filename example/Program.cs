@@ -1,6 +1,6 @@
-// The start: does Unity's part. It builds the objects that the scene would hold, runs frames and
-// reads one command a line: "Type.Method arg..." (a GameObject argument by its name), "key Escape"
-// or "frames N". After each it prints a line that stands in for the screen.
+// The example host does Unity's part: it builds the objects that the scene would hold, runs
+// frames and reads one command a line: "Type.Method arg..." (a GameObject argument by its name),
+// "key Escape" or "frames N". After each it prints a line that stands in for the screen.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
 // A plain stand-in for the Unity engine, which these machines lack: not Unity, only the members
-// this project and its start call, plus Engine, the frame loop that Unity would run.
+// this project and its example call, plus Engine, the frame loop that Unity would run.
 using System;
 using System.Collections;
 using System.Collections.Generic;
