@@ -119,18 +119,18 @@ public class FarmTests
     public void SaveDataPatchWritesThePlayerAndThePatchAsText()
     {
         GameObject patch = GameObject.Find("ngo");
-        Pacth pacth = patch.GetComponent<Pacth>();
-        pacth.isPatch = true;
-        pacth.spanTime = 2.5f;
-        pacth.sPatch = Pacth.StatePatch.Food;
-        pacth.sFood = Pacth.StateGrow.Ripe;
+        Pacth component = patch.GetComponent<Pacth>();
+        component.isPatch = true;
+        component.spanTime = 2.5f;
+        component.sPatch = Pacth.StatePatch.Food;
+        component.sFood = Pacth.StateGrow.Ripe;
         game.experience = 9;
         Save.instance.SaveDataPatch("0.1", patch);
         Assert.Equal(9, PlayerPrefs.GetInt("Experience"));
         Assert.Equal(("True", "ngo", 2.5f, "Food", "Ripe", "None", "None"), (PlayerPrefs.GetString("PatchIsPatch0.1"),
             PlayerPrefs.GetString("PatchNamePatch0.1"), PlayerPrefs.GetFloat("PatchSpanTime0.1"), PlayerPrefs.GetString("PatchStatePatch0.1"),
             PlayerPrefs.GetString("PatchStateFood0.1"), PlayerPrefs.GetString("PatchStateFruit0.1"), PlayerPrefs.GetString("PatchStateDecorate0.1")));
-        Assert.Contains("PatchTimeStart0.1=" + pacth.timeStart, File.ReadAllLines("PlayerPrefs.txt"));
+        Assert.Contains("PatchTimeStart0.1=" + component.timeStart, File.ReadAllLines("PlayerPrefs.txt"));
     }
 
     [Fact]
